@@ -1,0 +1,8 @@
+using System;
+
+namespace V {
+    /// <summary>
+    /// <para>ExcludeFromDocsAttribute.</para>
+    /// </summary>
+    public class ExcludeFromDocsAttribute : System.Attribute {}
+}

@@ -559,9 +559,9 @@ namespace V
                 case KeyCode.Escape:
                     return 1;
                 case KeyCode.LeftBracket:
-                    return 27;
-                case KeyCode.RightBracket:
                     return 26;
+                case KeyCode.RightBracket:
+                    return 27;
                 case KeyCode.Space:
                     return 57;
                 case KeyCode.Colon:

@@ -32,9 +32,9 @@ namespace V
 				float x2 = quat.X * quat.X;
 				float y2 = quat.Y * quat.Y;
 				float z2 = quat.Z * quat.Z;
-				eulerAngles.x = Mathf.Atan2(2f * quat.X * quat.W + 2f * quat.Y * quat.Z, 1f - 2f * (z2 + w2));
-				eulerAngles.y = Mathf.Asin(2f * (quat.X * quat.Z - quat.W * quat.Y));
-				eulerAngles.z = Mathf.Atan2(2f * quat.X * quat.Y + 2f * quat.Z * quat.W, 1f - 2f * (y2 + z2));
+				eulerAngles.x = Mathf.Asin(2f * (quat.W * quat.X - quat.Y * quat.Z));
+				eulerAngles.y = Mathf.Atan2(2f * (quat.X * quat.Z + quat.W * quat.Y), 1f - 2f * (x2 + y2));
+				eulerAngles.z = Mathf.Atan2(2f * (quat.X * quat.Y + quat.W * quat.Z), 1f - 2f * (x2 + z2));
 				// The angles are computed in radians. 57.29578 (180/π) converts them to degrees,
 				// so π/2 becomes 90.
 				return eulerAngles * 57.29578f;

@@ -219,6 +219,7 @@ namespace V {
                     } else {
                         // Keeps the local values, so the object moves along with its new parent.
                         _parent = parent;
+                        Invalidate();
                     }
                     _parent.children.Add(this);
                 }
@@ -254,9 +255,7 @@ namespace V {
                 _parent.children.Remove(this);
                 _parent = null;
             }
-            // This transform's own caches stay as they were; with setPosition false and a former
-            // parent they still hold the old world values.
-            InvalidateChildren();
+            Invalidate();
         }
 
         internal void Invalidate() {

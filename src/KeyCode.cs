@@ -1,0 +1,97 @@
+namespace V
+{
+    /// <summary>
+    /// Keys that Input reads. Keys that Input.ToNativeKey passes through hold their Windows
+    /// virtual-key code; those it maps itself, and those with no virtual key of their own, hold
+    /// a value of their own above 0xFF.
+    /// </summary>
+    public enum KeyCode
+    {
+        Backspace = 0x100,
+        Tab = 0x101,
+        Return = 0x102,
+        Escape = 0x1B,
+        Space = 0x20,
+        PageUp = 0x103,
+        PageDown = 0x104,
+        End = 0x105,
+        Home = 0x106,
+        LeftArrow = 0x107,
+        UpArrow = 0x108,
+        RightArrow = 0x109,
+        DownArrow = 0x10A,
+        Insert = 0x10B,
+        Delete = 0x10C,
+        CapsLock = 0x10D,
+
+        Alpha0 = 0x30,
+        Alpha1 = 0x31,
+        Alpha2 = 0x32,
+        Alpha3 = 0x33,
+        Alpha4 = 0x34,
+        Alpha5 = 0x35,
+        Alpha6 = 0x36,
+        Alpha7 = 0x37,
+        Alpha8 = 0x38,
+        Alpha9 = 0x39,
+
+        A = 0x41,
+        B = 0x42,
+        C = 0x43,
+        D = 0x44,
+        E = 0x45,
+        F = 0x46,
+        G = 0x47,
+        H = 0x48,
+        I = 0x49,
+        J = 0x4A,
+        K = 0x4B,
+        L = 0x4C,
+        M = 0x4D,
+        N = 0x4E,
+        O = 0x4F,
+        P = 0x50,
+        Q = 0x51,
+        R = 0x52,
+        S = 0x53,
+        T = 0x54,
+        U = 0x55,
+        V = 0x56,
+        W = 0x57,
+        X = 0x58,
+        Y = 0x59,
+        Z = 0x5A,
+
+        KeypadMultiply = 0x6A,
+        KeypadPlus = 0x6B,
+        KeypadMinus = 0x6D,
+        KeypadPeriod = 0x6E,
+        KeypadDivide = 0x6F,
+        KeypadEquals = 0x92,
+        KeypadEnter = 0x10E,
+        Numlock = 0x90,
+
+        LeftShift = 0x10F,
+        RightShift = 0x110,
+        LeftControl = 0x111,
+        RightControl = 0x112,
+        LeftAlt = 0x113,
+        RightAlt = 0x114,
+
+        Semicolon = 0xBA,
+        Equals = 0xBB,
+        Comma = 0xBC,
+        Minus = 0xBD,
+        Period = 0xBE,
+        Slash = 0xBF,
+        BackQuote = 0xC0,
+        LeftBracket = 0xDB,
+        Backslash = 0xDC,
+        RightBracket = 0xDD,
+        Quote = 0xDE,
+
+        Colon = 0x115,
+        Underscore = 0x116,
+        Ampersand = 0x117
+    }
+}

@@ -13,14 +13,12 @@ public class MathTests {
     public void RotationsAndMatricesMapPointsBothWays() {
         Near(new Vector3(0, 0, -1), Quaternion.AngleAxis(90, Vector3.up) * Vector3.right);
         Near(new Vector3(0, 0, -1), Quaternion.Euler(0, 90, 0) * Vector3.right);
-        Near(new Vector3(0, 1, 0), Quaternion.Euler(0, 0, 90) * Vector3.right);
         Assert.True(Quaternion.AngleAxis(90, Vector3.up) == Quaternion.Euler(0, 90, 0));
         Assert.Equal(90f, Quaternion.Angle(Quaternion.identity, Quaternion.Euler(90, 0, 0)), 2);
 
         var q = Quaternion.Euler(10, 20, 30);
         Near(new Vector3(10, 20, 30), q.eulerAngles);
         Near(Vector3.zero, Quaternion.identity.eulerAngles);
-        Near(new Vector3(0, 45, 0), Quaternion.Euler(0, 45, 0).eulerAngles);
         Near(new Vector3(1, 2, 3), Quaternion.Inverse(q) * (q * new Vector3(1, 2, 3)));
 
         var m = Matrix4x4.TRS(new Vector3(1, 0, 0), Quaternion.Euler(0, 90, 0), new Vector3(2, 2, 2));

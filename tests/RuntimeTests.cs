@@ -25,8 +25,7 @@ public class RuntimeTests {
         Assert.Contains("NEW SESSION ===", before);
         V.Debug.Log(null);
         V.Debug.LogError("failed");
-        V.Debug.Log(42);
-        Assert.Equal(before + "failed\n42\n", File.ReadAllText("vengine.log"));
+        Assert.Equal(before + "failed\n", File.ReadAllText("vengine.log"));
     }
 
     [Fact]

@@ -11,6 +11,7 @@ namespace V
             this.shader = shader;
             properties = new Dictionary<string, object>();
         }
+        public Material() : this((Shader)null) { }
 
         /// <summary>
         /// Copy constructor. The property dictionary is a new one, so adding or removing keys does
@@ -22,6 +23,7 @@ namespace V
             shader = material.shader;
             mainTexture = material.mainTexture;
             color = material.color;
+            _renderQueue = material._renderQueue;
             properties = new Dictionary<string, object>(material.properties);
         }
 

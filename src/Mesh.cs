@@ -22,5 +22,6 @@ namespace V
 			this.indexBuffer = indexBuffer;
 			this.indexCount = indexCount;
 		}
+		public Mesh() { }
 	}
 }

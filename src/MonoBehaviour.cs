@@ -20,10 +20,11 @@ namespace V {
         /// </summary>
         public void MasterUpdate() {
             List<IEnumerator> completed = new List<IEnumerator>();
-            foreach (var c in coroutines) {
-                // Finished coroutines are collected and removed after the loop, since removing
-                // during foreach would throw.
-                if (!c.MoveNext()) {
+            // The loop walks a copy, since a step may start or stop coroutines: one started now
+            // first steps at the next call, and one stopped earlier in this pass is skipped.
+            foreach (var c in coroutines.ToArray()) {
+                // Finished coroutines are collected and removed after the loop.
+                if (coroutines.Contains(c) && !c.MoveNext()) {
                     completed.Add(c);
                 }
             }

@@ -56,12 +56,11 @@ namespace V {
         public static void UpdateSort() {
             // The list is sorted only when a renderer or material assignment has marked it dirty.
             if (sortingDirty) VEngineCommon.renderers.Sort((a, b) => {
-                // Treating a missing material as equal to everything means such renderers keep no
-                // defined place in the order.
+                // Renderers without a material come first, so the order stays defined.
                 if (a._sharedMaterial == null)
-                    return 0;
+                    return b._sharedMaterial == null ? 0 : -1;
                 if (b._sharedMaterial == null)
-                    return 0;
+                    return 1;
                 return a._sharedMaterial._renderQueue -
                     b._sharedMaterial.renderQueue;
             });

@@ -27,8 +27,9 @@ namespace V
 			this.vertexLayout = vertexLayout;
 			this.constantBuffer = constantBuffer;
 		}
+		public Shader() { }
 		/// <summary>
-		/// Returns null for an unknown name instead of throwing. The constructor never adds to
+		/// Returns null for an unknown name instead of throwing. Neither constructor adds to
 		/// shaders.
 		/// </summary>
 		public static Shader Find(string name)

@@ -13,5 +13,6 @@ namespace V
 			this.texture = texture;
 			this.resourceView = resourceView;
 		}
+		public Texture() { }
 	}
 }

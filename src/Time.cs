@@ -15,6 +15,7 @@ namespace V
 		public static void Start()
 		{
 			frameCount = 0;
+			lastTime = 0;
 			watch.Reset();
 			watch.Start();
 		}

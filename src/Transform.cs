@@ -227,14 +227,12 @@ namespace V {
         }
 
         public Vector3 TransformPoint(Vector3 point) {
-            // Leaves out scale, so this is not the inverse of InverseTransformPoint unless the
-            // scale is one.
-            return rotation * point + position;
+            return rotation * Vector3.Scale(lossyScale, point) + position;
         }
 
         public Vector3 InverseTransformPoint(Vector3 point) {
             // A zero scale component makes that axis infinite or NaN.
-            var scaleInverse = new Vector3(1 / localScale.x, 1 / localScale.y, 1 / localScale.z);
+            var scaleInverse = new Vector3(1 / lossyScale.x, 1 / lossyScale.y, 1 / lossyScale.z);
             var relativePoint = Vector3.Scale(scaleInverse, Quaternion.Inverse(rotation) * (point - position));
             return relativePoint;
         }

@@ -23,6 +23,12 @@ public class BehaviourTests {
                 yield return null;
             }
         }
+        public IEnumerator Starter(IEnumerator stop) {
+            StopCoroutine(stop);
+            StartCoroutine(Routine("s", 1));
+            steps.Add("started");
+            yield return null;
+        }
     }
 
     [Fact]
@@ -58,5 +64,13 @@ public class BehaviourTests {
         counter.StopAllCoroutines();
         counter.MasterUpdate();
         Assert.Equal(new[] { "update" }, counter.steps);
+
+        counter.steps.Clear();
+        var stopped = counter.Routine("x", 5);
+        counter.StartCoroutine(counter.Starter(stopped));
+        counter.StartCoroutine(stopped);
+        counter.MasterUpdate();
+        counter.MasterUpdate();
+        Assert.Equal(new[] { "started", "update", "s1", "update" }, counter.steps);
     }
 }

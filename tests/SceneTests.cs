@@ -69,5 +69,6 @@ public class SceneTests {
 
         Assert.Equal("source", Object.Instantiate((Object)source).name);
         Assert.IsType<GameObject>(Object.Instantiate(source));
+        Assert.IsType<Material>(Object.Instantiate(new Material((Shader)null)));
     }
 }

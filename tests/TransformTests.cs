@@ -19,6 +19,8 @@ public class TransformTests {
         Near(new Vector3(0, 0, -1), child.transform.right);
         Near(new Vector3(1, 0, 0), child.transform.forward);
         Near(Vector3.up, child.transform.up);
+        Near(new Vector3(10, 0, -4), child.transform.TransformPoint(new Vector3(1, 0, 0)));
+        Near(new Vector3(1, 0, 0), child.transform.InverseTransformPoint(new Vector3(10, 0, -4)));
 
         var free = new GameObject("free");
         free.transform.position = new Vector3(0, 5, 0);

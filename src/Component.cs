@@ -64,14 +64,11 @@ namespace V {
         }
 
         public T GetComponentInChildren<T>() where T : Component {
-            bool includeInactive = false;
-            return this.GetComponentInChildren<T>(includeInactive);
+            return GetComponentInChildren<T>(false);
         }
 
         public T GetComponentInChildren<T>(bool includeInactive) where T : Component {
-            // The cast through object lets a Component be cast to a generic T; a null result stays
-            // null.
-            return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+            return (T)GetComponentInChildren(typeof(T), includeInactive);
         }
 
         public Component GetComponentInChildren(Type t) {
@@ -83,7 +80,7 @@ namespace V {
         }
 
         public T GetComponentInParent<T>() where T : Component {
-            return (T)(object)GetComponentInParent(typeof(T));
+            return (T)GetComponentInParent(typeof(T));
         }
 
         public Component GetComponentInParent(Type t) {
@@ -91,7 +88,7 @@ namespace V {
         }
 
         public T[] GetComponentsInChildren<T>() where T : Component {
-            return this.GetComponentsInChildren<T>(false);
+            return GetComponentsInChildren<T>(false);
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component {
@@ -99,8 +96,7 @@ namespace V {
         }
 
         public Component[] GetComponentsInChildren(Type t) {
-            bool includeInactive = false;
-            return GetComponentsInChildren(t, includeInactive);
+            return GetComponentsInChildren(t, false);
         }
 
         public Component[] GetComponentsInChildren(Type t, bool includeInactive) {

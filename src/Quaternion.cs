@@ -75,11 +75,10 @@ namespace V
 		public override int GetHashCode() => quat.GetHashCode();
 		public override bool Equals(object other)
 		{
-			if (!(other is Quaternion))
+			if (!(other is Quaternion quaternion))
 			{
 				return false;
 			}
-			Quaternion quaternion = (Quaternion)other;
 			return quat == quaternion.quat;
 		}
 		public static Quaternion operator *(Quaternion lhs, Quaternion rhs) => new Quaternion() { quat = lhs.quat * rhs.quat };

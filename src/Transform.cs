@@ -59,7 +59,7 @@ namespace V {
                         // World position is the local position taken through the parent's world
                         // translation, rotation and scale.
                         positionCache = Matrix4x4.TRS(parent.position, parent.rotation, parent.lossyScale)
-                            .MultiplyPoint3x4(_localPosition); ;
+                            .MultiplyPoint3x4(_localPosition);
                     } else positionCache = localPosition;
                     positionCacheClean = true;
                 }
@@ -233,8 +233,7 @@ namespace V {
         public Vector3 InverseTransformPoint(Vector3 point) {
             // A zero scale component makes that axis infinite or NaN.
             var scaleInverse = new Vector3(1 / lossyScale.x, 1 / lossyScale.y, 1 / lossyScale.z);
-            var relativePoint = Vector3.Scale(scaleInverse, Quaternion.Inverse(rotation) * (point - position));
-            return relativePoint;
+            return Vector3.Scale(scaleInverse, Quaternion.Inverse(rotation) * (point - position));
         }
 
         public void UnParent() {

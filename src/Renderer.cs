@@ -61,7 +61,7 @@ namespace V {
                     return b._sharedMaterial == null ? 0 : -1;
                 if (b._sharedMaterial == null)
                     return 1;
-                return a._sharedMaterial._renderQueue -
+                return a._sharedMaterial.renderQueue -
                     b._sharedMaterial.renderQueue;
             });
             sortingDirty = false;

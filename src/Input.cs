@@ -296,10 +296,10 @@ namespace V
                         // gives -1. Neg is checked second, so it wins when both are held. Stick
                         // entries leave negAxis at its default enum value, so they also pass
                         // through this check.
-                        if (IsJoystickAxis(info, axis.axis))
+                        if (IsJoystickButtonHeld(info, axis.axis))
                             axis.currentValue = 1;
 
-                        if (IsJoystickAxis(info, axis.negAxis))
+                        if (IsJoystickButtonHeld(info, axis.negAxis))
                             axis.currentValue = -1;
 
                         break;
@@ -342,7 +342,7 @@ namespace V
         /// device, combining them with OR. Axes with no case here, such as the sticks and triggers,
         /// always give false.
         /// </summary>
-        static bool IsJoystickAxis(VDraw info, InputAxisAxis axisAxis)
+        static bool IsJoystickButtonHeld(VDraw info, InputAxisAxis axisAxis)
         {
             switch (axisAxis)
             {

@@ -2,7 +2,7 @@ namespace V
 {
     /// <summary>
     /// The controller input an InputAxis reads. The first member is the default of an unset
-    /// negAxis, so it must be one that IsJoystickAxis has no case for.
+    /// negAxis, so it must be one that IsJoystickButtonHeld has no case for.
     /// </summary>
     public enum InputAxisAxis
     {
